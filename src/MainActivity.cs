@@ -90,10 +90,14 @@ namespace androidclock
                 Window.ClearFlags(WindowManagerFlags.ShowWallpaper);
             }
 
-            // Missing ints read as 0. The three stored values are only shown in the toast below.
+            // Missing ints read as 0, and a stored 0 is unset and leaves the layout's value, as the
+            // settings dialog treats it. The toast below shows the three stored values.
             int textSize = mPrefs.GetInt("SetTextSize", 0);
             int lineSpacing = mPrefs.GetInt("SetLineSpacing", 0);
             int textScaleX = mPrefs.GetInt("TextScaleX", 0);
+            if (textSize > 0) textClock.SetTextSize(Android.Util.ComplexUnitType.Px, textSize);
+            if (lineSpacing > 0) textClock.SetLineSpacing(textClock.TextSize * (lineSpacing - 100) / 100, 1);
+            if (textScaleX > 0) textClock.TextScaleX = textScaleX / 100f;
             RunOnUiThread(() => Toast.MakeText(this, textSize.ToString() + " " + lineSpacing.ToString() + " " + textScaleX.ToString(), ToastLength.Long).Show());
 
             mAdView = FindViewById<AdView>(Resource.Id.adView);

@@ -65,7 +65,7 @@ namespace androidclock.Tests
         }
 
         [Fact]
-        public void StoredPreferencesSetTheWindowAndStartTheDialog()
+        public void StoredPreferencesSetTheClockAndStartTheDialog()
         {
             Application.Context.GetSharedPreferences("androidclock", FileCreationMode.Private).Edit()
                 .PutBoolean("TranslucentStatus", false).PutBoolean("Fullscreen", false)
@@ -73,8 +73,10 @@ namespace androidclock.Tests
                 .PutInt("SetTextSize", 0).PutInt("SetLineSpacing", 150).PutInt("TextScaleX", 0).Commit();
 
             Device.Launch();
+            // A stored 0 leaves the layout's size and scale; the spacing follows the layout's size.
             Assert.Equal(WindowManagerFlags.Fullscreen, Flags);
             Assert.Contains("toast: 0 150 0", screen.ToString());
+            Assert.Equal((120f, 60f, 1f), (Clock.TextSize, Clock.LineSpacingExtra, Clock.TextScaleX));
 
             Touch("hold textClock1");
             // Full screen is on, so the inverted box is clear; seekBar2 takes the stored value, seekBar3 keeps 100.
@@ -136,6 +138,7 @@ namespace androidclock.Tests
 
             Device.Launch();
             Assert.Equal(saved, Flags);
+            Assert.Equal((200f, 100f, 0.5f), (Clock.TextSize, Clock.LineSpacingExtra, Clock.TextScaleX));
         }
 
         [Fact]
