@@ -48,8 +48,8 @@ namespace Android.App
                 Console.WriteLine("unknown touch: " + line);
                 return;
             }
-            var id = R("Id").GetField(words[1]);
-            var view = id == null ? null : Stack.Last().FindViewById<View>((int)id.GetValue(null));
+            var id = Id(words[1]);
+            var view = id == null ? null : Stack.Last().FindViewById<View>(id.Value);
             if (view == null || words[0] == "slide" && !(view is SeekBar))
             {
                 Console.WriteLine("no view to " + words[0] + " here: " + words[1]);
@@ -93,9 +93,10 @@ namespace Android.App
             return typeof(Device).Assembly.GetTypes().Single(t => t.Name == "Resource").GetNestedType(kind);
         }
 
-        internal static int Id(string name)
+        // Resource.Id.NAME, or null where the app has no such id.
+        internal static int? Id(string name)
         {
-            return (int)R("Id").GetField(name).GetValue(null);
+            return (int?)R("Id").GetField(name)?.GetValue(null);
         }
 
         internal static string Name(string kind, int value)

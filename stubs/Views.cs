@@ -98,7 +98,7 @@ namespace Android.Views
         {
             if (attribute == "id")
             {
-                Id = Device.Id(value.Substring(value.IndexOf('/') + 1));
+                Id = Device.Id(value.Substring(value.IndexOf('/') + 1)).Value;
             }
         }
 
