@@ -34,6 +34,7 @@ namespace androidclock
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.Main);
+            global.thimain = this;
 
             // These two flags are set before preferences are read and then overwritten below, so
             // the stored choices win.
@@ -161,12 +162,12 @@ namespace androidclock
 
         }
         /// <summary>
-        /// Returns a 256x256 bitmap, stretched without filtering, or null if an IOException is
-        /// thrown first.
+        /// Returns a 256x256 bitmap, stretched without filtering, or null if the download fails or
+        /// the data is no image.
         /// </summary>
         public static Android.Graphics.Bitmap downloadImage(string url)
         {
-            WebClient webClient = new WebClient();
+            using WebClient webClient = new WebClient();
             Android.Graphics.Bitmap image = null;
             Android.Graphics.BitmapFactory.Options bmOptions;
             bmOptions = new Android.Graphics.BitmapFactory.Options();
@@ -177,7 +178,7 @@ namespace androidclock
                 byte[] stream = webClient.DownloadData(url);
                 System.IO.Stream imageStream = new System.IO.MemoryStream(stream);
                 image = BitmapFactory.DecodeStream(imageStream, null, bmOptions);
-                image = Bitmap.CreateScaledBitmap(image, 256, 256, false);
+                if (image != null) image = Bitmap.CreateScaledBitmap(image, 256, 256, false);
 
                 imageStream.Close();
 
@@ -185,6 +186,10 @@ namespace androidclock
             catch (IOException e)
             {
                 e.PrintStackTrace();
+            }
+            catch (WebException e)
+            {
+                System.Console.Error.WriteLine(e);
             }
             return image;
         }

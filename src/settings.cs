@@ -10,8 +10,9 @@ using Android.Widget;
 namespace androidclock
 {
     /// <summary>
-    /// Holds the main activity so the settings dialog can change its window and clock. It is null
-    /// until MainActivity.settings runs.
+    /// Holds the main activity so the settings dialog can change its window and clock. It is set
+    /// when MainActivity starts, so a recreated one replaces the old, and again by
+    /// MainActivity.settings.
     /// </summary>
     public static class global
     {
@@ -144,7 +145,7 @@ namespace androidclock
             // Progress 100 means no extra spacing. For example, size 200 with progress 150 gives
             // +100 px, and progress 50 gives -100 px.
             spacing=(spacing-100) /100;
-            textClock.SetLineSpacing((float)float.Parse( (size*spacing).ToString(), CultureInfo.InvariantCulture.NumberFormat), 1);
+            textClock.SetLineSpacing((float)float.Parse( (size*spacing).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture.NumberFormat), 1);
 
         }
         private void SetTextValues2()
@@ -153,7 +154,7 @@ namespace androidclock
             var size = double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             var spacing = double.Parse(SeekBar2.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             spacing = (spacing - 100) / 100;
-            textClock.SetLineSpacing((float)float.Parse((size * spacing).ToString(), CultureInfo.InvariantCulture.NumberFormat), 1);
+            textClock.SetLineSpacing((float)float.Parse((size * spacing).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture.NumberFormat), 1);
         }
         /// <summary>
         /// The progress is a percentage of horizontal scale. For example, 100 gives 1.0 (normal

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -123,6 +125,21 @@ namespace androidclock.Tests
             Assert.Equal(-100f, Clock.LineSpacingExtra);
             Touch("slide seekBar3 50");
             Assert.Equal(0.5f, Clock.TextScaleX);
+
+            // A language with a decimal comma keeps a fractional spacing, from either seek bar.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Touch("slide seekBar1 121");
+                Assert.Equal(-60.5f, Clock.LineSpacingExtra);
+                Touch("slide seekBar2 150");
+                Assert.Equal(60.5f, Clock.LineSpacingExtra);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -142,7 +159,7 @@ namespace androidclock.Tests
         }
 
         [Fact]
-        public async Task DownloadImageReturnsTheServedImageAt256By256()
+        public async Task DownloadImageReturnsTheServedImageAt256By256OrNull()
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -156,12 +173,19 @@ namespace androidclock.Tests
             var png = image.Encode(SKEncodedImageFormat.Png, 100).ToArray();
             var served = Task.Run(() =>
             {
-                var context = listener.GetContext();
-                context.Response.OutputStream.Write(png);
-                context.Response.Close();
+                foreach (var (status, body) in new[] { (200, png), (404, png), (200, Encoding.ASCII.GetBytes("<html></html>")) })
+                {
+                    var context = listener.GetContext();
+                    context.Response.StatusCode = status;
+                    context.Response.OutputStream.Write(body);
+                    context.Response.Close();
+                }
             });
 
             var bitmap = MainActivity.downloadImage(url + "icon.png");
+            // A server error, or a page that is no image, gives null.
+            Assert.Null(MainActivity.downloadImage(url + "missing.png"));
+            Assert.Null(MainActivity.downloadImage(url + "portal.png"));
 
             await served;
             Assert.Equal((256, 256), (bitmap.Width, bitmap.Height));
