@@ -34,7 +34,7 @@ namespace androidclock
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.Main);
-            global.thimain = this;
+            global.mainActivity = this;
 
             // These two flags are set before preferences are read and then overwritten below, so
             // the stored choices win.
@@ -111,12 +111,12 @@ namespace androidclock
 
         }
         /// <summary>
-        /// The settings activity reads and changes this window through global.thimain, so the field
-        /// must be set before StartActivity.
+        /// The settings activity reads and changes this window through global.mainActivity, so the
+        /// field must be set before StartActivity.
         /// </summary>
         private void settings()
         {
-            global.thimain = this;
+            global.mainActivity = this;
             var subActivity = new  Intent(this,typeof(settings));
             StartActivity(subActivity);
         }

@@ -16,7 +16,7 @@ namespace androidclock
     /// </summary>
     public static class global
     {
-        public static Activity thimain;
+        public static Activity mainActivity;
         
     }
     [Activity(Label = "Settings", Theme = "@android:style/Theme.Holo.Dialog")]
@@ -40,18 +40,18 @@ namespace androidclock
             chk1 = FindViewById<CheckBox>(Resource.Id.checkBox1);
             // The checkboxes start from the main window's current flags, not from stored
             // preferences. chk2 is checked when full screen is off.
-            chk1.Checked = global.thimain.Window.Attributes.Flags.HasFlag(WindowManagerFlags.TranslucentStatus);
+            chk1.Checked = global.mainActivity.Window.Attributes.Flags.HasFlag(WindowManagerFlags.TranslucentStatus);
 
             chk2 = FindViewById<CheckBox>(Resource.Id.checkBox2);
-            chk2.Checked = !global.thimain.Window.Attributes.Flags.HasFlag(WindowManagerFlags.Fullscreen);
+            chk2.Checked = !global.mainActivity.Window.Attributes.Flags.HasFlag(WindowManagerFlags.Fullscreen);
 
             chk3 = FindViewById<CheckBox>(Resource.Id.checkBox3);
-            chk3.Checked = global.thimain.Window.Attributes.Flags.HasFlag(WindowManagerFlags.TranslucentNavigation);
+            chk3.Checked = global.mainActivity.Window.Attributes.Flags.HasFlag(WindowManagerFlags.TranslucentNavigation);
 
             chk4 = FindViewById<CheckBox>(Resource.Id.checkBox4);
-            chk4.Checked = global.thimain.Window.Attributes.Flags.HasFlag(WindowManagerFlags.ShowWallpaper);
+            chk4.Checked = global.mainActivity.Window.Attributes.Flags.HasFlag(WindowManagerFlags.ShowWallpaper);
 
-            var textClock = global.thimain.FindViewById<TextClock>(Resource.Id.textClock1);
+            var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             ISharedPreferences mPrefs = Android.App.Application.Context.GetSharedPreferences("androidclock", FileCreationMode.Private);
             SeekBar1 = FindViewById<SeekBar>(Resource.Id.seekBar1);
             // The text size is in pixels, and the cast drops the fraction, for example 96.7 px
@@ -83,35 +83,35 @@ namespace androidclock
         {
             if (chk1.Checked)
             {
-                global.thimain.Window.AddFlags(WindowManagerFlags.TranslucentStatus);
+                global.mainActivity.Window.AddFlags(WindowManagerFlags.TranslucentStatus);
             }
             else
             {
-                global.thimain.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
+                global.mainActivity.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
             }
             if (chk2.Checked)
             {
-                global.thimain.Window.ClearFlags(WindowManagerFlags.Fullscreen);
+                global.mainActivity.Window.ClearFlags(WindowManagerFlags.Fullscreen);
             }
             else
             {
-                global.thimain.Window.AddFlags(WindowManagerFlags.Fullscreen);
+                global.mainActivity.Window.AddFlags(WindowManagerFlags.Fullscreen);
             }
             if (chk3.Checked)
             {
-                global.thimain.Window.AddFlags(WindowManagerFlags.TranslucentNavigation);
+                global.mainActivity.Window.AddFlags(WindowManagerFlags.TranslucentNavigation);
             }
             else
             {
-                global.thimain.Window.ClearFlags(WindowManagerFlags.TranslucentNavigation);
+                global.mainActivity.Window.ClearFlags(WindowManagerFlags.TranslucentNavigation);
             }
             if (chk4.Checked)
             {
-                global.thimain.Window.AddFlags(WindowManagerFlags.ShowWallpaper);
+                global.mainActivity.Window.AddFlags(WindowManagerFlags.ShowWallpaper);
             }
             else
             {
-                global.thimain.Window.ClearFlags(WindowManagerFlags.ShowWallpaper);
+                global.mainActivity.Window.ClearFlags(WindowManagerFlags.ShowWallpaper);
             }
             ISharedPreferences mPrefs = Android.App.Application.Context.GetSharedPreferences("androidclock", FileCreationMode.Private);
             ISharedPreferencesEditor mEditor = mPrefs.Edit();
@@ -130,7 +130,7 @@ namespace androidclock
             // Finish does not end this method, so the main window can still hide its navigation
             // bar afterwards.
             Finish();
-            ((MainActivity)global.thimain).HideNavOnMe();
+            ((MainActivity)global.mainActivity).HideNavOnMe();
         }
         /// <summary>
         /// Changing the size also recomputes the line spacing, because the spacing is derived from
@@ -138,7 +138,7 @@ namespace androidclock
         /// </summary>
         private void SetTextValues()
         {
-            var textClock = global.thimain.FindViewById<TextClock>(Resource.Id.textClock1);
+            var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             textClock.SetTextSize(Android.Util.ComplexUnitType.Px,float.Parse(SeekBar1.Progress.ToString(),CultureInfo.InvariantCulture.NumberFormat));
             var size=double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             var spacing = double.Parse(SeekBar2.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
@@ -150,7 +150,7 @@ namespace androidclock
         }
         private void SetTextValues2()
         {
-            var textClock = global.thimain.FindViewById<TextClock>(Resource.Id.textClock1);
+            var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             var size = double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             var spacing = double.Parse(SeekBar2.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             spacing = (spacing - 100) / 100;
@@ -162,7 +162,7 @@ namespace androidclock
         /// </summary>
         private void SetTextValues3()
         {
-            var textClock = global.thimain.FindViewById<TextClock>(Resource.Id.textClock1);
+            var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             float spacing = float.Parse(SeekBar3.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
             spacing /= 100;
             textClock.TextScaleX=spacing;
