@@ -57,29 +57,29 @@ namespace androidclock
             // The text size is in pixels, and the cast drops the fraction, for example 96.7 px
             // gives 96.
             SeekBar1.Progress = (int)textClock.TextSize;
-            SeekBar1.ProgressChanged+=(o,e) => SetTextValues();
+            SeekBar1.ProgressChanged+=(o,e) => ApplyTextSize();
 
-            var  LineSpacingprogress = mPrefs.GetInt("SetLineSpacing",0);
-            var TextScaleX = mPrefs.GetInt("TextScaleX", 0);
+            var lineSpacing = mPrefs.GetInt("SetLineSpacing",0);
+            var textScaleX = mPrefs.GetInt("TextScaleX", 0);
 
             SeekBar2 = FindViewById<SeekBar>(Resource.Id.seekBar2);
             // A stored 0 is treated as unset and leaves the layout's default progress.
-            if (LineSpacingprogress >0)SeekBar2.Progress = LineSpacingprogress;
-            SeekBar2.ProgressChanged += (o, e) => SetTextValues2();
+            if (lineSpacing >0)SeekBar2.Progress = lineSpacing;
+            SeekBar2.ProgressChanged += (o, e) => ApplyLineSpacing();
 
             SeekBar3 = FindViewById<SeekBar>(Resource.Id.seekBar3);
-            if (TextScaleX > 0) SeekBar3.Progress = TextScaleX;
-            SeekBar3.ProgressChanged += (o, e) => SetTextValues3();
+            if (textScaleX > 0) SeekBar3.Progress = textScaleX;
+            SeekBar3.ProgressChanged += (o, e) => ApplyTextScaleX();
 
             var btn1 = FindViewById<Button>(Resource.Id.button1);
-            btn1.Click += (o,e) => DoJob();
+            btn1.Click += (o,e) => Save();
 
         }
         /// <summary>
         /// Applies the flags immediately, then saves every control. Commit writes synchronously
         /// before the dialog closes.
         /// </summary>
-        private void DoJob()
+        private void Save()
         {
             if (chk1.Checked)
             {
@@ -136,7 +136,7 @@ namespace androidclock
         /// Changing the size also recomputes the line spacing, because the spacing is derived from
         /// the size.
         /// </summary>
-        private void SetTextValues()
+        private void ApplyTextSize()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             textClock.SetTextSize(Android.Util.ComplexUnitType.Px,float.Parse(SeekBar1.Progress.ToString(),CultureInfo.InvariantCulture.NumberFormat));
@@ -148,7 +148,7 @@ namespace androidclock
             textClock.SetLineSpacing((float)float.Parse( (size*spacing).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture.NumberFormat), 1);
 
         }
-        private void SetTextValues2()
+        private void ApplyLineSpacing()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             var size = double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
@@ -160,7 +160,7 @@ namespace androidclock
         /// The progress is a percentage of horizontal scale. For example, 100 gives 1.0 (normal
         /// width) and 50 gives 0.5.
         /// </summary>
-        private void SetTextValues3()
+        private void ApplyTextScaleX()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
             float spacing = float.Parse(SeekBar3.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
