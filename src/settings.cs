@@ -1,4 +1,3 @@
-using System.Globalization;
 using Android.App;
 using Android.Content;
 using Android.Graphics.Drawables;
@@ -139,22 +138,22 @@ namespace androidclock
         private void ApplyTextSize()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
-            textClock.SetTextSize(Android.Util.ComplexUnitType.Px,float.Parse(SeekBar1.Progress.ToString(),CultureInfo.InvariantCulture.NumberFormat));
-            var size=double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
-            var spacing = double.Parse(SeekBar2.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
+            textClock.SetTextSize(Android.Util.ComplexUnitType.Px, SeekBar1.Progress);
+            double size = SeekBar1.Progress;
+            double spacing = SeekBar2.Progress;
             // Progress 100 means no extra spacing. For example, size 200 with progress 150 gives
             // +100 px, and progress 50 gives -100 px.
             spacing=(spacing-100) /100;
-            textClock.SetLineSpacing((float)float.Parse( (size*spacing).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture.NumberFormat), 1);
+            textClock.SetLineSpacing((float)(size*spacing), 1);
 
         }
         private void ApplyLineSpacing()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
-            var size = double.Parse(SeekBar1.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
-            var spacing = double.Parse(SeekBar2.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
+            double size = SeekBar1.Progress;
+            double spacing = SeekBar2.Progress;
             spacing = (spacing - 100) / 100;
-            textClock.SetLineSpacing((float)float.Parse((size * spacing).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture.NumberFormat), 1);
+            textClock.SetLineSpacing((float)(size * spacing), 1);
         }
         /// <summary>
         /// The progress is a percentage of horizontal scale. For example, 100 gives 1.0 (normal
@@ -163,9 +162,9 @@ namespace androidclock
         private void ApplyTextScaleX()
         {
             var textClock = global.mainActivity.FindViewById<TextClock>(Resource.Id.textClock1);
-            float spacing = float.Parse(SeekBar3.Progress.ToString(), CultureInfo.InvariantCulture.NumberFormat);
-            spacing /= 100;
-            textClock.TextScaleX=spacing;
+            float scaleX = SeekBar3.Progress;
+            scaleX /= 100;
+            textClock.TextScaleX=scaleX;
         }
 
 
