@@ -169,14 +169,13 @@ namespace androidclock
         {
             using WebClient webClient = new WebClient();
             Android.Graphics.Bitmap image = null;
-            Android.Graphics.BitmapFactory.Options bmOptions;
-            bmOptions = new Android.Graphics.BitmapFactory.Options();
+            Android.Graphics.BitmapFactory.Options bmOptions = new Android.Graphics.BitmapFactory.Options();
             // A sample size of 1 decodes at full resolution before scaling.
             bmOptions.InSampleSize = 1;
             try
             {
-                byte[] stream = webClient.DownloadData(url);
-                System.IO.Stream imageStream = new System.IO.MemoryStream(stream);
+                byte[] data = webClient.DownloadData(url);
+                System.IO.Stream imageStream = new System.IO.MemoryStream(data);
                 image = BitmapFactory.DecodeStream(imageStream, null, bmOptions);
                 if (image != null) image = Bitmap.CreateScaledBitmap(image, 256, 256, false);
 
