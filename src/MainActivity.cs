@@ -102,11 +102,11 @@ namespace androidclock
             RunOnUiThread(() => Toast.MakeText(this, textSize.ToString() + " " + lineSpacing.ToString() + " " + textScaleX.ToString(), ToastLength.Long).Show());
 
             mAdView = FindViewById<AdView>(Resource.Id.adView);
-            var adRequest = new Android.Gms.Ads.AdRequest.Builder().Build();
+            var adRequest = new AdRequest.Builder().Build();
             mAdView.LoadAd(adRequest);
 
             mAdView1 = FindViewById<AdView>(Resource.Id.adView1);
-            var adRequest1 = new Android.Gms.Ads.AdRequest.Builder().Build();
+            var adRequest1 = new AdRequest.Builder().Build();
             mAdView1.LoadAd(adRequest1);
 
         }
@@ -149,7 +149,7 @@ namespace androidclock
             intent.PutExtra(Intent.ExtraShortcutName, "Facebook");
             // This call blocks while it downloads. A null result falls back to the bundled clock
             // drawable.
-            Android.Graphics.Bitmap b = downloadImage("https://www.google.com/s2/favicons?domain=facebook.com");
+            Bitmap b = downloadImage("https://www.google.com/s2/favicons?domain=facebook.com");
             if (b == null)
                 intent.PutExtra(Intent.ExtraShortcutIconResource,
                     Intent.ShortcutIconResource.FromContext(this.ApplicationContext, Resource.Drawable.clock_PNG6611));
@@ -165,11 +165,11 @@ namespace androidclock
         /// Returns a 256x256 bitmap, stretched without filtering, or null if the download fails or
         /// the data is no image.
         /// </summary>
-        public static Android.Graphics.Bitmap downloadImage(string url)
+        public static Bitmap downloadImage(string url)
         {
             using WebClient webClient = new WebClient();
-            Android.Graphics.Bitmap image = null;
-            Android.Graphics.BitmapFactory.Options bmOptions = new Android.Graphics.BitmapFactory.Options();
+            Bitmap image = null;
+            BitmapFactory.Options bmOptions = new BitmapFactory.Options();
             // A sample size of 1 decodes at full resolution before scaling.
             bmOptions.InSampleSize = 1;
             try
